@@ -30,13 +30,23 @@ namespace Ralvato.Napis.Tests
 		}
 
 		/// <summary>
-		/// Makes a work folder with convert.exe, a 24-bit a4.png and diplom/NAME.xml for every
-		/// pair of name and content, makes it current and returns the shown main window.
+		/// Makes a new empty folder with diplom/ in it the current one and returns its path.
 		/// </summary>
-		static MainFrame WorkFolder(params string[] definitions)
+		static string TempFolder()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "napis-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(Path.Combine(dir, "diplom"));
+			Environment.CurrentDirectory = dir;
+			return dir;
+		}
+
+		/// <summary>
+		/// Makes a current work folder with convert.exe, a 24-bit a4.png and diplom/NAME.xml for
+		/// every pair of name and content, and returns the shown main window.
+		/// </summary>
+		static MainFrame WorkFolder(params string[] definitions)
+		{
+			string dir = TempFolder();
 			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "convert.exe"), Path.Combine(dir, "convert.exe"));
 			using (Bitmap bmp = new Bitmap(200, 100, PixelFormat.Format24bppRgb))
 			{
@@ -46,7 +56,6 @@ namespace Ralvato.Napis.Tests
 			}
 			for (int i = 0; i < definitions.Length; i += 2)
 				File.WriteAllText(Path.Combine(dir, "diplom", definitions[i] + ".xml"), definitions[i + 1]);
-			Environment.CurrentDirectory = dir;
 			MainFrame frame = new MainFrame();
 			frame.Show();
 			return frame;
@@ -142,7 +151,7 @@ namespace Ralvato.Napis.Tests
 		[Fact]
 		public void CreateXmlWritesSampleDefinition()
 		{
-			WorkFolder().Dispose();
+			TempFolder();
 			DataSet ds = new DataSet("Diplom");
 			DataTable dt = ds.Tables.Add("Cfg");
 			dt.Columns.Add("Key", typeof(string));
