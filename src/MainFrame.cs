@@ -54,7 +54,7 @@ namespace Ralvato.Napis
                 // earlier definitions stay on disk.
                 if (vstup == null) throw new Exception("Cfg.Vstup undefined");
                 if (vystup == null) throw new Exception("Cfg.Vystup undefined");
-                Image obr = Image.FromFile(vstup);
+                Image obr = Image.FromStream(new MemoryStream(File.ReadAllBytes(vstup)));
                 foreach (DataRow dr in dt2.Rows)
                 {
                     Graphics grf = Graphics.FromImage(obr);
@@ -62,8 +62,11 @@ namespace Ralvato.Napis
                     Font fnt = new Font((string)dr["FamilyFace"], (float)dr["EmSize"]);
                     Brush brs = new SolidBrush(Color.Black);
                     grf.DrawString((string)dr["Text"], fnt, brs, (float)dr["X"], (float)dr["Y"]);
+                    grf.Dispose();
+                    fnt.Dispose();
+                    brs.Dispose();
                 }
-                Nahled.Image = obr;
+                using (Nahled.Image) Nahled.Image = obr; //dispose the replaced preview
                 obr.Save(vystup);
 
                 string pdfs = Path.ChangeExtension(vystup, "pdf");
@@ -131,7 +134,7 @@ namespace Ralvato.Napis
         private void Nahledy_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (Nahledy.SelectedItems.Count != 1) return;
-            Nahled.Image = Image.FromFile((string)Nahledy.SelectedItems[0].Tag);
+            using (Nahled.Image) Nahled.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes((string)Nahledy.SelectedItems[0].Tag)));
         }
     }
 }
