@@ -83,7 +83,7 @@ namespace Ralvato.Napis
                 int p = 0;
                 int i;
                 // The loop stops prod.Length bytes before the end, so the match check never reads
-                // past the array. The loop at 149 copies the skipped tail.
+                // past the array. The loop after it copies the skipped tail.
                 for (i = 0; i < data.Length - prod.Length; i++)
                 {
                     bool found = true;
@@ -108,7 +108,7 @@ namespace Ralvato.Napis
                             for (int j = 0; j < bana.Length; j++) //save banner
                                 data2[p++] = bana[j];
                             // Moving to the ')' drops the old producer text. The ')' itself is
-                            // copied at 147, so every match becomes "/Producer (" + banner + ")".
+                            // copied at the end of the loop, so every match becomes "/Producer (" + banner + ")".
                             i = b;
                         }
                     }
