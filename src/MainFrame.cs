@@ -79,7 +79,7 @@ namespace Ralvato.Napis
                 // Replacing the producer text can make the file longer by the banner length minus
                 // the old text length. That growth must fit within these 1000 spare bytes.
                 byte[] data2 = new byte[data.Length + 1000];
-                byte[] prod = new byte[] { (byte)'/', (byte)'P', (byte)'r', (byte)'o', (byte)'d', (byte)'u', (byte)'c', (byte)'e', (byte)'r', (byte)' ', (byte)'(' }; //find producer entry
+                byte[] prod = Encoding.ASCII.GetBytes("/Producer ("); //find producer entry
                 int p = 0;
                 int i;
                 // The loop stops prod.Length bytes before the end, so the match check never reads
