@@ -104,7 +104,7 @@ namespace Ralvato.Napis
                         {
                             for (int j = 0; j < prod.Length; j++) //save '/Producer ('
                                 data2[p++] = data[i++];
-                                byte[] bana = Encoding.ASCII.GetBytes(banner);
+                            byte[] bana = Encoding.ASCII.GetBytes(banner);
                             for (int j = 0; j < bana.Length; j++) //save banner
                                 data2[p++] = bana[j];
                             // Moving to the ')' drops the old producer text. The ')' itself is
