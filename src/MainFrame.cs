@@ -107,8 +107,8 @@ namespace Ralvato.Napis
                             byte[] bana = Encoding.ASCII.GetBytes(banner);
                             for (int j = 0; j < bana.Length; j++) //save banner
                                 data2[p++] = bana[j];
-                            // Moving to the ')' drops the old producer text. The ')' itself is
-                            // copied at the end of the loop, so every match becomes "/Producer (" + banner + ")".
+                            // Moving to the ')' drops the old producer text. The ')' itself is copied
+                            // at the end of the loop, so every match becomes "/Producer (" + banner + ")".
                             i = b;
                         }
                     }
